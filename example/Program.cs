@@ -11,9 +11,9 @@ using NHL_7.CSharp.Serialization.MemoryDBTool;
 static class Program {
     static void Main(string[] args) {
         var list = new List<AddressAndValue> {
-            new AddressAndValue { ATitle = "Home goals", AAddress = "0x1000", AValueStr = "3" },
-            new AddressAndValue { ATitle = "Away goals", AAddress = "0x1004", AValueStr = "?" },
-            new AddressAndValue { ATitle = "Period", AAddress = "0x1008", AValueStr = "90" } };
+            new AddressAndValue { ATitle = "Period", AAddress = "0x1000", AValueStr = "90" },
+            new AddressAndValue { ATitle = "Away shots", AAddress = "0x1004", AValueStr = "?" },
+            new AddressAndValue { ATitle = "Home goals", AAddress = "0x1008", AValueStr = "3" } };
         var lvw = new ListView { View = View.Details, Tag = new int[4] };
         foreach (string c in new[] { "Title", "Address", "Value" })
             lvw.Columns.Add(c);
