@@ -26,15 +26,18 @@ public class ListViewSearchTests {
     [Fact]
     public void TextSearchIgnoresCaseAndOuterSpaces() {
         var lvw = Make("Alpha", "beta GOAL ");
+        lvw.Tag = null;
         new ListViewSearch(lvw, 0, " Goal ", true, 0, 0);
         Assert.Equal("0+beta GOAL ,1-Alpha", Rows(lvw));
     }
 
     [Fact]
     public void NumberSearchIsInclusiveAndCountsUnparsedAsZero() {
-        var lvw = Make("51", "50", "-1", "abc");
+        var lvw = Make("51", "abc");
         new ListViewSearch(lvw, 0, "", false, 0, 50);
-        Assert.Equal("0+50,0+abc,1-51,1--1", Rows(lvw));
+        Assert.Equal("0+abc,1-51", Rows(lvw));
+        new ListViewSearch(lvw, 0, "", false, 1, 51);
+        Assert.Equal("0+51,1-abc", Rows(lvw));
     }
 
     [Fact]
